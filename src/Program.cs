@@ -1,0 +1,40 @@
+internal static class Program
+{
+    private static int Main(string[] args)
+    {
+        try
+        {
+            if (args.Length != 0) return 2;
+
+            var executablePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            var expectedPath = System.IO.Path.Combine(
+                System.IO.Path.GetDirectoryName(executablePath),
+                System.IO.Path.GetFileNameWithoutExtension(executablePath) + "-meldeza-key");
+
+            // A linked key file is refused before its size or contents are read.
+            if ((System.IO.File.GetAttributes(expectedPath) & System.IO.FileAttributes.ReparsePoint) != 0)
+                return 3;
+
+            var fileInfo = new System.IO.FileInfo(expectedPath);
+            if (fileInfo.Length == 0 || fileInfo.Length > 512)
+                return 4;
+
+            var key = System.IO.File.ReadAllText(expectedPath, System.Text.Encoding.UTF8).Trim();
+            foreach (var ch in key)
+            {
+                // Trim already removed outer whitespace, so anything found here is inside the key.
+                if (char.IsWhiteSpace(ch) || char.IsControl(ch))
+                    return 4;
+            }
+
+            // No byte-order mark, so the caller receives exactly the key's bytes.
+            System.Console.OutputEncoding = new System.Text.UTF8Encoding(false);
+            System.Console.Write(key);
+            return 0;
+        }
+        catch
+        {
+            return 1;
+        }
+    }
+}
