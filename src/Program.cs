@@ -20,6 +20,9 @@ internal static class Program
                 return 4;
 
             var key = System.IO.File.ReadAllText(expectedPath, System.Text.Encoding.UTF8).Trim();
+            if (key.Length == 0)
+                return 4;
+
             foreach (var ch in key)
             {
                 // Trim already removed outer whitespace, so anything found here is inside the key.
