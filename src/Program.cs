@@ -6,10 +6,10 @@ internal static class Program
         {
             if (args.Length != 0) return 2;
 
-            var executablePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            var assemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
             var expectedPath = System.IO.Path.Combine(
-                System.IO.Path.GetDirectoryName(executablePath),
-                System.IO.Path.GetFileNameWithoutExtension(executablePath) + "-meldeza-key");
+                System.IO.Path.GetDirectoryName(assemblyPath),
+                System.IO.Path.GetFileNameWithoutExtension(assemblyPath) + "-meldeza-key");
 
             // A linked key file is refused before its size or contents are read.
             if ((System.IO.File.GetAttributes(expectedPath) & System.IO.FileAttributes.ReparsePoint) != 0)
