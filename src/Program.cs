@@ -7,19 +7,19 @@ internal static class Program
             if (args.Length != 0) return 2;
 
             var assemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            var expectedPath = System.IO.Path.Combine(
+            var keyPath = System.IO.Path.Combine(
                 System.IO.Path.GetDirectoryName(assemblyPath),
                 System.IO.Path.GetFileNameWithoutExtension(assemblyPath) + "-meldeza-key");
 
             // A linked key file is refused before its size or contents are read.
-            if ((System.IO.File.GetAttributes(expectedPath) & System.IO.FileAttributes.ReparsePoint) != 0)
+            if ((System.IO.File.GetAttributes(keyPath) & System.IO.FileAttributes.ReparsePoint) != 0)
                 return 3;
 
-            var fileInfo = new System.IO.FileInfo(expectedPath);
+            var fileInfo = new System.IO.FileInfo(keyPath);
             if (fileInfo.Length == 0 || fileInfo.Length > 512)
                 return 4;
 
-            var key = System.IO.File.ReadAllText(expectedPath, System.Text.Encoding.UTF8).Trim();
+            var key = System.IO.File.ReadAllText(keyPath, System.Text.Encoding.UTF8).Trim();
             if (key.Length == 0)
                 return 4;
 
